@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class MoverEnemy : MonoBehaviour
+{
+	public float speedReal = -5.0f;
+	
+    private GameController gameController;
+	private int gameLevel;
+
+	
+	void Start ()
+	{
+		GameObject gameControllerObj = GameObject.FindWithTag("GameController");
+        if ( gameControllerObj != null )
+		{
+        	gameController = gameControllerObj.GetComponent<GameController>();
+        }
+		if ( gameControllerObj == null )
+		{
+			Debug.Log("nem talalja a GameController scriptet");
+		}
+
+		// ENEMY_SPEED_RANGE is indexed from 0, so level 1 reads row 0.
+		gameLevel = gameController.gameState - 1;
+		
+		speedReal = UnityEngine.Random.Range(Constants.ENEMY_SPEED_RANGE[gameLevel, 0], Constants.ENEMY_SPEED_RANGE[gameLevel, 1]);
+		
+		// The speed is negated so that positive speeds from the table move the enemy backward
+		// along its forward axis.
+		rigidbody.velocity = transform.forward * -speedReal;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class ScaleFont : MonoBehaviour {
+	public Vector2 offset;
+	public float ratio = 10;
+
+	void OnGUI () {
+		// Sized by screen width: 800 pixels wide at ratio 10 gives size 80.
+		float fontSize = Screen.width/ratio;
+		guiText.fontSize = (int)fontSize;
+		// Offsets are fractions of the screen size.
+		guiText.pixelOffset = new Vector2(offset.x*Screen.width, offset.y*Screen.height);
+	}
+
+}
