@@ -35,6 +35,7 @@ public class BoxMove : MonoBehaviour {
 				counter = 0;
 				counterNew = 1;
             }
+			BMove(counter, counterNew);
 		}
 	}
 
