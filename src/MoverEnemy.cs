@@ -20,8 +20,8 @@ public class MoverEnemy : MonoBehaviour
 			Debug.Log("nem talalja a GameController scriptet");
 		}
 
-		// ENEMY_SPEED_RANGE is indexed from 0, so level 1 reads row 0.
-		gameLevel = gameController.gameState - 1;
+		// ENEMY_SPEED_RANGE is indexed by level, like the other per-level tables.
+		gameLevel = gameController.gameState;
 		
 		speedReal = UnityEngine.Random.Range(Constants.ENEMY_SPEED_RANGE[gameLevel, 0], Constants.ENEMY_SPEED_RANGE[gameLevel, 1]);
 		
