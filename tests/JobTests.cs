@@ -290,7 +290,7 @@ public class JobTests : Play
 		Near(40.0f, game.levelText.pixelOffset.x);
 		Near(570.0f, game.levelText.pixelOffset.y);
 		FPSDisplayScript fps = Engine.objects.Find(g => g.name == "FPSDisplay").GetComponent<FPSDisplayScript>();
-		Assert.InRange(fps.lastFPS, 50, 52);
+		Assert.Equal(51, fps.lastFPS);
 		Application.LoadLevel(0);
 		Run(1);
 		Assert.True(fps);
