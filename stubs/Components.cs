@@ -113,12 +113,10 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		Dictionary<string, float> floats = new Dictionary<string, float>();
-		public Shader shader;
 		public Color color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
 		public Material (Shader shader)
 		{
-			this.shader = shader;
 		}
 
 		public void SetFloat (string propertyName, float value)

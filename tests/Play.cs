@@ -7,7 +7,7 @@ using Xunit;
 // The engine's state is static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Plays the example's scene from a fresh start, with a PlayerPrefs file of its own.
+// Plays the example's scene from a fresh start, with a PlayerPrefs file written anew.
 public class Play
 {
 	protected StringWriter log = new StringWriter();
@@ -16,7 +16,7 @@ public class Play
 
 	protected void Begin (int savedLevel, int highScore)
 	{
-		string prefs = Path.GetTempFileName();
+		string prefs = Path.Combine(Path.GetTempPath(), "apache-test-prefs.txt");
 		File.WriteAllText(prefs, "SavedLevel=" + savedLevel + "\nPlayerScore=" + highScore + "\n");
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
 		Console.SetOut(log);
