@@ -132,7 +132,7 @@ public class JobTests : Play
 		Assert.True(Child("LifePart(Clone)"));
 		Assert.True(player.GetComponents<AudioSource>()[6].isPlaying);
 		Assert.Equal(0, Count("BonusLife(Clone)"));
-		((GameObject)UnityEngine.Object.Instantiate(Resources.LoadAll("Bonus", typeof(GameObject))[2], Vector3.zero, Quaternion.identity)).name = "Shield";
+		Spawn("Bonus", 0.0f, 0.0f, 2);
 		Run(1);
 		Assert.True(game.shieldFlag);
 		Spawn("EnemiesExtra", 2.0f, 6.0f);

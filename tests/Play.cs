@@ -87,9 +87,9 @@ public class Play
 		return Engine.objects.FindAll(g => g.name == name).Count;
 	}
 
-	protected static GameObject Spawn (string folder, float x, float z)
+	protected static GameObject Spawn (string folder, float x, float z, int index = 0)
 	{
-		UnityEngine.Object prefab = Resources.LoadAll(folder, typeof(GameObject))[0];
+		UnityEngine.Object prefab = Resources.LoadAll(folder, typeof(GameObject))[index];
 		return (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, 0.0f, z), Quaternion.identity);
 	}
 

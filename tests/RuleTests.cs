@@ -41,7 +41,7 @@ public class RuleTests : Play
 	{
 		Begin(1, 0);
 		Run(1);
-		Object.Instantiate(Resources.LoadAll("Bonus", typeof(GameObject))[2], Vector3.zero, Quaternion.identity);
+		Spawn("Bonus", 0.0f, 0.0f, 2);
 		Run(1);
 		for (int i = 0; i < 5; i++)
 		{
@@ -62,7 +62,7 @@ public class RuleTests : Play
 		Run(1);
 		for (int i = 0; i < 6; i++)
 		{
-			Object.Instantiate(Resources.LoadAll("Bonus", typeof(GameObject))[1], Vector3.zero, Quaternion.identity);
+			Spawn("Bonus", 0.0f, 0.0f, 1);
 		}
 		Run(1);
 		Assert.Equal(80, Seen("PowerShot(Clone)", 600, "Fire1"));
