@@ -29,7 +29,7 @@ public class CameraTransform : MonoBehaviour {
 
     //A start menu utan mindig random kamera
     if (gameController.gameState > 1) {
-      counter = UnityEngine.Random.Range (1, Constants.CAMERA_MAX_STATES);
+      counter = UnityEngine.Random.Range (1, Constants.CAMERA_MAX_STATES + 1);
     }
     else
       counter = 0;

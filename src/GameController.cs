@@ -210,11 +210,13 @@ public class GameController : MonoBehaviour
 					if(szogSeb > 0)
 					{
 						idoCountDown = 0;
+						idoCountZero = 0;
 						idoCountUp++;
 					}
 					else if(szogSeb < 0)
 					{
 						idoCountUp = 0;
+						idoCountZero = 0;
 						idoCountDown++;
 					}
 				
@@ -245,6 +247,7 @@ public class GameController : MonoBehaviour
 								}
 								idoCountDown = 0;
 							}
+							idoCountUp = idoCountDown = 0;
 						}
 					}
 			
@@ -379,6 +382,7 @@ public class GameController : MonoBehaviour
 				if (gameOverCounter == 1)
 				{
 				ciklus = false;
+				foCiklus = false;
 				scoreGameOver = 10;
 				gameOverText.text = "Life: " + scoreGameOver;
 				yield return StartCoroutine(IfGameOver());
@@ -407,7 +411,7 @@ public class GameController : MonoBehaviour
 			// and a new countdown is drawn for this level.
 			if (kameraValtas <= 0)
 			{
-				cameraTransform.SetCameraState(UnityEngine.Random.Range(0, 7));
+				cameraTransform.SetCameraState(UnityEngine.Random.Range(0, Constants.CAMERA_MAX_STATES + 1));
 				kameraValtas = UnityEngine.Random.Range(Constants.CAMERA_RND_POS[gameState,0], Constants.CAMERA_RND_POS[gameState,1]);
 			}
 			yield return null;

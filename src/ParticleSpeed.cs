@@ -8,7 +8,8 @@ public class ParticleSpeed : MonoBehaviour
     {
         get
         {
-            // Created on first access if no instance exists in the scene.
+            // Created on first access if no instance exists in the scene; that object has no
+            // ParticleSystem, so FixedUpdate has no speed to set on it.
             if (instance == null)
             instance = new GameObject("ParticleSpeedObject").AddComponent<ParticleSpeed>();
             return instance;
@@ -41,6 +42,9 @@ public class ParticleSpeed : MonoBehaviour
 	void FixedUpdate ()
 	{
 		// Reapplied every fixed step, so psSpeed changes from GameController take effect at once.
-		ps.startSpeed = psSpeed;
+		if (ps)
+		{
+			ps.startSpeed = psSpeed;
+		}
 	}
 }

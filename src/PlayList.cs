@@ -15,10 +15,11 @@ public class PlayList : MonoBehaviour
 	
 	void Start ()
 	{
-		// Starts at index 0; this throws if the list is empty.
+		// Starts at index 0 and picks a different next clip; this throws if the list is empty.
 		audio.clip = myList[index];
 		audio.Play();
 		indexMax = myList.Count;
+		index = UnityEngine.Random.Range(1, indexMax) % indexMax;
 	}
 		
 	void Update ()

@@ -19,7 +19,7 @@ public class JobTests : Play
 		Assert.Equal(1, Count("Deathmatch2(Clone)"));
 		Assert.Equal(1, Count("Deathmatch5(Clone)"));
 		Vector3 view = Camera.main.transform.position;
-		Assert.Contains(Enumerable.Range(1, 6), s => (CameraState(s) - view).magnitude < 0.01f);
+		Assert.Contains(Enumerable.Range(1, 7), s => (CameraState(s) - view).magnitude < 0.01f);
 	}
 
 	[Theory]

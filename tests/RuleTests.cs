@@ -69,30 +69,35 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void TheMenuStepsAfterAHoldOver20StepsAndWrapsBothWays ()
+	public void TheMenuStepsAfterAHoldAndAReleaseOver20StepsAndWrapsBothWays ()
 	{
 		Begin(2, 50);
 		Run(1, "escape");
 		Until(() => game.menuText.text != "", 600);
 		Run(25);
 		Run(21, "Vertical=-1");
+		Run(20);
 		Assert.Equal("Bullet - restart", game.restartTextF1.text);
 		Run(1);
 		Assert.Equal("music: footagefirm.com", game.restartTextF1.text);
 		Run(21, "Vertical=1");
+		Run(20);
+		Assert.Equal("music: footagefirm.com", game.restartTextF1.text);
 		Run(1);
 		Assert.Equal("Bullet - restart", game.restartTextF1.text);
 		Run(21, "Vertical=1");
-		Run(1);
+		Run(21);
 		Assert.Equal("Rocket - delete High Score", game.restartTextF2.text);
 		Run(1, "Fire2");
 		Assert.Equal("High Score: 0", game.highScoreText.text);
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayerScore"));
 		Run(20, "Vertical=-1");
-		Run(5);
-		Assert.Equal(1, game.menuCounter);
+		Run(25);
 		Run(1, "Vertical=-1");
-		Run(1);
+		Run(25);
+		Assert.Equal(1, game.menuCounter);
+		Run(21, "Vertical=-1");
+		Run(21);
 		Assert.Equal(0, game.menuCounter);
 		Run(1, "Fire2");
 		Run(1);
