@@ -236,7 +236,6 @@ public class GameController : MonoBehaviour
 								{
 								menuCounter = 0;
 								}
-								idoCountUp = 0;
 							}
 							else if(idoCountDown > 20)
 							{
@@ -245,7 +244,6 @@ public class GameController : MonoBehaviour
 								{
 								menuCounter = 2;
 								}
-								idoCountDown = 0;
 							}
 							idoCountUp = idoCountDown = 0;
 						}
