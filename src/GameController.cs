@@ -175,7 +175,7 @@ public class GameController : MonoBehaviour
 		menuText.text = string.Empty;
 		score = 0;
 		scoreText.text = "Score: " + score;
-		scoreGameOver = 10;
+		scoreGameOver = Constants.GAME_OVER_SCORE;
 		gameOverText.text = "Life: " + scoreGameOver;
 		// Called here so the player's smoke matches the starting life count of 10.
 		playerController.FustVezerles();	
@@ -226,18 +226,18 @@ public class GameController : MonoBehaviour
 					
 						// A menu step needs the stick held more than 20 fixed steps and then
 						// released for more than 20 steps, so one push moves the selection once.
-						if (idoCountZero > 20)
+						if (idoCountZero > Constants.ANTI_PRELLEGES)
 						{
-							if(idoCountUp > 20)
+							if(idoCountUp > Constants.ANTI_PRELLEGES)
 							{
 								menuCounter++;
 								// The menu has three entries (0..2) and wraps in both directions.
-								if (menuCounter == 3)
+								if (menuCounter == Constants.MAX_MENU_COUNT)
 								{
 								menuCounter = 0;
 								}
 							}
-							else if(idoCountDown > 20)
+							else if(idoCountDown > Constants.ANTI_PRELLEGES)
 							{
 								menuCounter--;
 								if (menuCounter < 0)
@@ -343,7 +343,7 @@ public class GameController : MonoBehaviour
 		{
 			// Each spawn tries extra enemies first, then bonuses, then plain enemies, so the bonus
 			// chance only applies when the extra roll fails.
-			for (int count = 0; count < 5; count++)
+			for (int count = 0; count < Constants.HAZARD_COUNT; count++)
 			{
 				int szazExt = UnityEngine.Random.Range(0, 100);
 				int szazBon = UnityEngine.Random.Range(0, 100);
@@ -381,7 +381,7 @@ public class GameController : MonoBehaviour
 				{
 				ciklus = false;
 				foCiklus = false;
-				scoreGameOver = 10;
+				scoreGameOver = Constants.GAME_OVER_SCORE;
 				gameOverText.text = "Life: " + scoreGameOver;
 				yield return StartCoroutine(IfGameOver());
 				}
@@ -454,7 +454,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	IEnumerator DeathMatchCo ()
 	{
-		scoreGameOver = 10;
+		scoreGameOver = Constants.GAME_OVER_SCORE;
 		gameOverText.material.color =  ColorText;
 		gameOverText.text = "Life: " + scoreGameOver;
 		int groupsIndex = UnityEngine.Random.Range(0, groupsArrayLength);
@@ -471,12 +471,12 @@ public class GameController : MonoBehaviour
 	
 	IEnumerator DeathDeathMatchCoDMTEXT()
 	{
-		yield return new WaitForSeconds(6);
+		yield return new WaitForSeconds(Constants.DM_TEXT);
 	}
 		
 	IEnumerator DeathDeathMatchCoDMWAIT()
 	{
-		yield return new WaitForSeconds(5);
+		yield return new WaitForSeconds(Constants.DM_WAIT);
 	}
 	
 	void EnemiesInstantiate ()
@@ -528,9 +528,9 @@ public class GameController : MonoBehaviour
 		if (scoreGameOver > 0)
 		{
 			scoreGameOver++;
-				if (scoreGameOver > 10)
+				if (scoreGameOver > Constants.MAX_LIFE)
 				{
-					scoreGameOver = 10;
+					scoreGameOver = Constants.MAX_LIFE;
 				}
 			gameOverText.material.color = PirosText;
 			gameOverText.text = "Life: " + scoreGameOver;

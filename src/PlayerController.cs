@@ -169,11 +169,11 @@ public class PlayerController : MonoBehaviour {
 	public void PowerFireSet(){
 		// Counts up to 80 gain 20, so the count peaks at 100; a pickup while above 80 sets it to
 		// 80.
-		if(powerLovedekCount>80){
-			powerLovedekCount=80;
+		if(powerLovedekCount>Constants.POWER_LOVEDEK_MAX){
+			powerLovedekCount=Constants.POWER_LOVEDEK_MAX;
 		}
 		else{
-			powerLovedekCount+=20;
+			powerLovedekCount+=Constants.POWER_LOVEDEK_ADAG;
 		}
 	}
 
