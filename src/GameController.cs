@@ -461,20 +461,20 @@ public class GameController : MonoBehaviour
 		int groupsPermIndex = UnityEngine.Random.Range(0, groupsPermArrayLength);
 		
 		Instantiate(dmArray[0], dmPosArray[0].position, dmPosArray[0].rotation);
-		yield return StartCoroutine(DeathDeathMatchCoDMTEXT());
+		yield return StartCoroutine(DeathMatchCoText());
 		Instantiate(groupsPermArray[groupsPermIndex], groupsPermPosArray[groupsPermIndex].position, groupsPermPosArray[groupsPermIndex].rotation);
 		Instantiate(groupsArray[groupsIndex], groupsPosArray[groupsIndex].position, groupsPosArray[groupsIndex].rotation);
-		yield return StartCoroutine(DeathDeathMatchCoDMWAIT());
+		yield return StartCoroutine(DeathMatchCoWait());
 		yield return null;
 
 	}
 	
-	IEnumerator DeathDeathMatchCoDMTEXT()
+	IEnumerator DeathMatchCoText()
 	{
 		yield return new WaitForSeconds(Constants.DM_TEXT);
 	}
 		
-	IEnumerator DeathDeathMatchCoDMWAIT()
+	IEnumerator DeathMatchCoWait()
 	{
 		yield return new WaitForSeconds(Constants.DM_WAIT);
 	}
