@@ -10,7 +10,7 @@ public class GetGaMeState : MonoBehaviour
 	void Start ()
 	{
 		// Reads the level once at spawn; later level changes are not picked up.
-		masikScript = (GameController)otherGameObject.GetComponent<GameController>();
+		masikScript = otherGameObject.GetComponent<GameController>();
 		allapot = masikScript.gameState;
 		rigidbody.velocity = transform.forward * speed;
 	}

@@ -159,7 +159,7 @@ public class PlayerController : MonoBehaviour {
 		if(other.tag=="Hatar" || other.tag=="Lovedek" || other.tag=="Rocket" || other.tag=="Null"){
 			return;
 		}
-		GameObject referenceObject= (GameObject)Instantiate (enemyExplosionApache, bonusPos.position, bonusPos.rotation) as GameObject;
+		GameObject referenceObject= (GameObject)Instantiate (enemyExplosionApache, bonusPos.position, bonusPos.rotation);
 		referenceObject.transform.parent = gameObject.transform;
 		Instantiate(enemyExplosion,transform.position,transform.rotation);
 		gameController.GameOver();
