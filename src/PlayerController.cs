@@ -121,20 +121,15 @@ public class PlayerController : MonoBehaviour {
 			switch (vezerlesIrany) {
 
 			case 1:
-				Vector3 movementY = new Vector3(moveHorizontal, 0.0f, moveVertical);
-				rigidbody.velocity = movementY * speed; break;
+				rigidbody.velocity = new Vector3(moveHorizontal, 0.0f, moveVertical) * speed; break;
 			case 2:
-				Vector3 movementY2 = new Vector3(-moveHorizontal, 0.0f, -moveVertical);
-				rigidbody.velocity = movementY2 * speed;break;
+				rigidbody.velocity = new Vector3(-moveHorizontal, 0.0f, -moveVertical) * speed;break;
 			case 3:
-				Vector3 movementX = new Vector3(-moveVertical, 0.0f, moveHorizontal);
-				rigidbody.velocity = movementX * speed; break;
+				rigidbody.velocity = new Vector3(-moveVertical, 0.0f, moveHorizontal) * speed; break;
 			case 4:
-				Vector3 movementX2 = new Vector3(moveVertical, 0.0f, -moveHorizontal);
-				rigidbody.velocity = movementX2 * speed;break;
+				rigidbody.velocity = new Vector3(moveVertical, 0.0f, -moveHorizontal) * speed;break;
 			default:
-				Vector3 movement3 = new Vector3(moveHorizontal, 0.0f, moveVertical);
-				rigidbody.velocity = movement3 * speed; break;
+				rigidbody.velocity = new Vector3(moveHorizontal, 0.0f, moveVertical) * speed; break;
 			}
 			// Clamps after velocity is set, so the craft stays inside the boundary and y stays at
 			// 0.

@@ -7,8 +7,7 @@ public class ScaleFont : MonoBehaviour {
 
 	void OnGUI () {
 		// Sized by screen width: 800 pixels wide at ratio 10 gives size 80.
-		float fontSize = Screen.width/ratio;
-		guiText.fontSize = (int)fontSize;
+		guiText.fontSize = (int)(Screen.width/ratio);
 		// Offsets are fractions of the screen size.
 		guiText.pixelOffset = new Vector2(offset.x*Screen.width, offset.y*Screen.height);
 	}
