@@ -2,8 +2,7 @@
 // scene in code, art as blank placeholders, and Main plays it from standard input, a line each:
 // a number of frames, then the keys, buttons and axes (Horizontal=-1) held for them.
 using System;
-using System.Collections.Generic;
-using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public static class Scene
@@ -209,21 +208,7 @@ public static class Scene
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-			List<string> names = new List<string>();
-			Dictionary<string, float> axes = new Dictionary<string, float>();
-			for (int i = 1; i < words.Length; i++)
-			{
-				string[] axis = words[i].Split('=');
-				if (axis.Length == 2)
-				{
-					axes[axis[0]] = float.Parse(axis[1], CultureInfo.InvariantCulture);
-				}
-				else
-				{
-					names.Add(words[i]);
-				}
-			}
-			Engine.Hold(names, axes);
+			Engine.Hold(words.Skip(1));
 			for (int frames = words.Length > 0 ? int.Parse(words[0]) : 0; frames > 0; frames--)
 			{
 				Engine.Frame();

@@ -28,21 +28,7 @@ public class Play
 	// Holds the keys, buttons and axes (Horizontal=1) for the frames; they are pressed in the first.
 	protected void Run (int frames, params string[] held)
 	{
-		List<string> names = new List<string>();
-		Dictionary<string, float> axes = new Dictionary<string, float>();
-		foreach (string h in held)
-		{
-			string[] axis = h.Split('=');
-			if (axis.Length == 2)
-			{
-				axes[axis[0]] = float.Parse(axis[1]);
-			}
-			else
-			{
-				names.Add(h);
-			}
-		}
-		Engine.Hold(names, axes);
+		Engine.Hold(held);
 		for (int i = 0; i < frames; i++)
 		{
 			Engine.Frame();
